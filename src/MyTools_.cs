@@ -29,11 +29,9 @@ public class MyTools_
         if (string.IsNullOrEmpty(strResult))
         {
             int level = 0;
-            StringBuilder sb = new StringBuilder();
             DataTable tbMune = XMLTool.GetXML(HttpContext.Current.Server.MapPath("/") + "/Config/Mune.xml");
-            sb.Append(GetMune(tbMune, 1, 0, HeaderTemps, level));
+            strResult = GetMune(tbMune, 1, 0, HeaderTemps, level);
 
-            strResult = sb.ToString();
             // The cache lasts five days from the build time, so changes to Mune.xml show only
             // after it expires.
             IXTEZO.ComUtls.AddCache(HeaderCacheKey, strResult, DateTime.Now.AddDays(5));
@@ -59,13 +57,11 @@ public class MyTools_
         if (string.IsNullOrEmpty(strResult))
         {
             int level = 0;
-            StringBuilder sb = new StringBuilder();
             DataTable tbMune = XMLTool.GetXML(HttpContext.Current.Server.MapPath("/") + "/Config/Mune.xml");
             // Footer entries are menu type 2 and header entries are type 1. Both start from
             // top-level items, which have parent 0.
-            sb.Append(GetMune(tbMune, 2, 0, FooterTemps, level));
+            strResult = GetMune(tbMune, 2, 0, FooterTemps, level);
 
-            strResult = sb.ToString();
             IXTEZO.ComUtls.AddCache(FooterCacheKey, strResult, DateTime.Now.AddDays(5));
         }
         return strResult;
@@ -86,11 +82,9 @@ public class MyTools_
         if (string.IsNullOrEmpty(strResult))
         {
             int level = 0;
-            StringBuilder sb = new StringBuilder();
             DataTable tbMune = XMLTool.GetXML(HttpContext.Current.Server.MapPath("/") + "/Config/Mune.xml");
-            sb.Append(GetMune(tbMune, 2, 0, FooterTemps_, level));
+            strResult = GetMune(tbMune, 2, 0, FooterTemps_, level);
 
-            strResult = sb.ToString();
             IXTEZO.ComUtls.AddCache(FooterCacheKey_, strResult, DateTime.Now.AddDays(5));
         }
         return strResult;
