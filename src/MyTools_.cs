@@ -119,12 +119,12 @@ public class MyTools_
             // Child menus are built only when the item template has a {content} slot. A template
             // without one ends the nesting at this level even if deeper templates exist.
             bool hasContent = arr[1].Contains("{content}");
-            foreach (DataRow l in rows)
+            foreach (DataRow row in rows)
             {
-                string theUrl = NVTools.Tools.GetMuneUrl(l, arr[1]);
+                string theUrl = NVTools.Tools.GetMuneUrl(row, arr[1]);
                 // The child lookup passes the untouched source table, and the row's OID becomes
                 // the next parent id. An OID that does not parse becomes -1.
-                sb.Append(!hasContent ? theUrl : theUrl.Replace("{content}", GetMune(dt, MenuType, IXTEZO.ComUtls.ParseInt(l["OID"].ToString(), -1), arrs, level)));
+                sb.Append(!hasContent ? theUrl : theUrl.Replace("{content}", GetMune(dt, MenuType, IXTEZO.ComUtls.ParseInt(row["OID"].ToString(), -1), arrs, level)));
             }
 
             sb.Append(arr[2]);
